@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class SwitchAccountButtonScript : MonoBehaviour {
+	
+	static ILogger logger=Debug.logger;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	public void onClick() {
+		logger.Log("SwitchAccountButtonScript onClick called");
+		if (null!=AppBehaviourScript.activityObj) {
+			AppBehaviourScript.activityObj.Call("startSwitchAccount");
+		}
+	}
+
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class SwitchFaceboookScript : MonoBehaviour {
+	static ILogger logger=Debug.logger;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public void onClick() {
+		logger.Log("SwitchFaceboookScript onClick called");
+		if (null!=AppBehaviourScript.activityObj) {
+			AppBehaviourScript.activityObj.Call("startSwitchAccount", "fb");
+		}
+	}
+
+}

@@ -66,10 +66,8 @@ namespace UnityEngine {
 	}
 
 	public class AndroidJavaProxy {
-		public string javaInterface;
-
+		// the Java interface's name is not needed: calls find methods by name
 		public AndroidJavaProxy(string javaInterface) {
-			this.javaInterface=javaInterface;
 		}
 
 		// how the Java side calls the proxy

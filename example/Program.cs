@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class Program {
 	static Dictionary<string, MonoBehaviour> buttons=new Dictionary<string, MonoBehaviour> {
-		{"switch", new SwitchAccountButtonScript()}, {"fb", new SwitchFaceboookScript()}, {"google", new SwitchGoogleGamesScript()}
+		{"switch", new SwitchAccountButtonScript()}, {"fb", new SwitchFacebookScript()}, {"google", new SwitchGoogleGamesScript()}
 	};
 
 	public static void start() {

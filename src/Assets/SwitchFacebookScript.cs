@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SwitchFaceboookScript : MonoBehaviour {
+public class SwitchFacebookScript : MonoBehaviour {
 	static ILogger logger=Debug.logger;
 	// Use this for initialization
 	void Start () {
@@ -13,7 +13,7 @@ public class SwitchFaceboookScript : MonoBehaviour {
 	}
 	
 	public void onClick() {
-		logger.Log("SwitchFaceboookScript onClick called");
+		logger.Log("SwitchFacebookScript onClick called");
 		if (null!=AppBehaviourScript.activityObj) {
 			AppBehaviourScript.activityObj.Call("startSwitchAccount", "fb");
 		}
